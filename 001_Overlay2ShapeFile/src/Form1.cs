@@ -373,7 +373,7 @@ namespace Overlay2ShapeFile
 
                 //if we don't know the alias, don't process the file
                 //it may be a legacy overlay type we don't undersand!
-                if (dataOutType == Aliases.SHAPETYPE.Invalid)
+                if (dataOutType == Aliases.SHAPETYPE.Unknown)
                 {
                     this.textBoxStatus.AppendText("Error. Segment '" + seg.Alias + " is not a known type. File skipped.\r\n");
                     return;

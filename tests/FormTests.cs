@@ -1,0 +1,195 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using MapTools;
+using Overlay2ShapeFile;
+using Xunit;
+
+namespace Tests
+{
+    public class FormTests : IDisposable
+    {
+        readonly string dir = Overlay.TempDir();
+        readonly Form1 form = Overlay.Open();
+
+        public void Dispose()
+        {
+            form.Dispose();
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+        }
+
+        static string Attribute(IntPtr dbf, int row, int field)
+        {
+            return ShapeLib.DBFIsAttributeNULL(dbf, row, field) != 0 ? null : ShapeLib.DBFReadStringAttribute(dbf, row, field);
+        }
+
+        static double[] Vertices(IntPtr shp, int row)
+        {
+            IntPtr handle = ShapeLib.SHPReadObject(shp, row);
+            ShapeLib.SHPObject shape = new ShapeLib.SHPObject();
+            Marshal.PtrToStructure(handle, shape);
+            double[] xy = new double[2 * shape.nVertices];
+            for (int v = 0; v < shape.nVertices; v++)
+            {
+                xy[2 * v] = Marshal.PtrToStructure<double>(shape.padfX + 8 * v);
+                xy[2 * v + 1] = Marshal.PtrToStructure<double>(shape.padfY + 8 * v);
+            }
+            ShapeLib.SHPDestroyObject(handle);
+            return xy;
+        }
+
+        [Fact]
+        public void ConvertFilesWritesOneShapefilePerTypeWithNegatedXAndAttributes()
+        {
+            string input = Overlay.River(Path.Combine(dir, "in"));
+            // The output folder does not exist yet: Create Output Folder is on by default.
+            string output = Path.Combine(dir, "out");
+            form.Convert(input, output);
+
+            foreach (string key in new[] { "Line", "Polygon", "Point" })
+                foreach (string ext in Form1.fileExt)
+                    Assert.True(File.Exists(Path.Combine(output, "river.ovl." + key + "." + ext)), key + "." + ext);
+
+            IntPtr shp = ShapeLib.SHPOpen(Path.Combine(output, "river.ovl.Line.shp"), "rb");
+            IntPtr dbf = ShapeLib.DBFOpen(Path.Combine(output, "river.ovl.Line.dbf"), "rb");
+            int count = 0;
+            ShapeLib.ShapeType type = ShapeLib.ShapeType.NullShape;
+            ShapeLib.SHPGetInfo(shp, ref count, ref type, new double[4], new double[4]);
+            Assert.Equal(2, count);
+            Assert.Equal(ShapeLib.ShapeType.SHPT_ARC, type);
+            Assert.Equal(new[] { -97.5, 35.25, -97.0, 35.5 }, Vertices(shp, 0));
+            Assert.Equal(6, Vertices(shp, 1).Length);
+            Assert.Equal(new[] { "Rivers_and_Streams", "Red" }, new[] { Attribute(dbf, 0, 0), Attribute(dbf, 0, 1) });
+            Assert.Null(Attribute(dbf, 1, 1));
+            Assert.Equal(2, ShapeLib.DBFGetFieldCount(dbf));
+            ShapeLib.SHPClose(shp);
+            ShapeLib.DBFClose(dbf);
+
+            shp = ShapeLib.SHPOpen(Path.Combine(output, "river.ovl.Polygon.shp"), "rb");
+            dbf = ShapeLib.DBFOpen(Path.Combine(output, "river.ovl.Polygon.dbf"), "rb");
+            Assert.Equal(new[] { -96.0, 36.0, -95.0, 36.0, -95.0, 37.0, -96.0, 36.0 }, Vertices(shp, 0));
+            Assert.Equal(new[] { "Basin_Polygons", "Keystone", "A", "B", "C", "D", "E", "F", "KEYO2" },
+                Enumerable.Range(0, 9).Select(field => Attribute(dbf, 0, field)));
+            ShapeLib.SHPClose(shp);
+            ShapeLib.DBFClose(dbf);
+
+            shp = ShapeLib.SHPOpen(Path.Combine(output, "river.ovl.Point.shp"), "rb");
+            dbf = ShapeLib.DBFOpen(Path.Combine(output, "river.ovl.Point.dbf"), "rb");
+            Assert.Equal(new[] { -97.25, 35.75 }, Vertices(shp, 0));
+            Assert.Equal(new[] { -96.5, 36.25 }, Vertices(shp, 1));
+            Assert.Equal(new[] { "City_and_Town_Locales", "Tulsa" }, new[] { Attribute(dbf, 0, 0), Attribute(dbf, 0, 1) });
+            Assert.Null(Attribute(dbf, 1, 1));
+            ShapeLib.SHPClose(shp);
+            ShapeLib.DBFClose(dbf);
+        }
+
+        [Theory]
+        [InlineData(false, false, "river.ovl.Rivers_and_Streams")]
+        [InlineData(true, true, "riveLine")]
+        [InlineData(false, true, "riveRIVR")]
+        public void CombineAndDos83NameTheShapefiles(bool combine, bool dos83, string expected)
+        {
+            string input = Path.Combine(dir, "river.ovl");
+            Overlay.Write(input, ("Rivers_and_Streams", "", new[] { 1.0, 2.0, 3.0, 4.0 }, null),
+                ("Subbasin_Outlines", "", new[] { 1.0, 2.0, 3.0, 4.0 }, null));
+            form.Check("checkBoxCombineFeatures", combine);
+            form.Check("checkBoxUseDos83", dos83);
+            form.Convert(input, dir);
+
+            Assert.True(File.Exists(Path.Combine(dir, expected + ".shp")), expected);
+            Assert.Equal(combine ? 1 : 2, Directory.GetFiles(dir, "*.shp").Length);
+        }
+
+        [Fact]
+        public void ConvertEntireFolderReportsAndSkipsAFileThatIsNotAnOverlay()
+        {
+            string input = Path.GetDirectoryName(Overlay.River(Path.Combine(dir, "in")));
+            File.WriteAllText(Path.Combine(input, "notes.txt"), "not an overlay at all");
+            form.Check("radioButtonConvertFolder", true);
+            string status = form.Convert(input, Path.Combine(dir, "out"));
+
+            Assert.Contains("notes.txt...not a valid overlay file.", status);
+            Assert.Equal(3, Directory.GetFiles(Path.Combine(dir, "out"), "*.shp").Length);
+        }
+
+        [Fact]
+        public void OverwriteOffReportsAndKeepsAnExistingFileOnReplacesIt()
+        {
+            string input = Overlay.River(dir);
+            string existing = Path.Combine(dir, "river.ovl.Line.prj");
+            File.WriteAllText(existing, "kept");
+
+            string status = form.Convert(input, dir);
+            Assert.Contains("file " + existing + " exists", status);
+            Assert.Equal("kept", File.ReadAllText(existing));
+            Assert.False(File.Exists(Path.Combine(dir, "river.ovl.Line.shp")));
+            Assert.True(File.Exists(Path.Combine(dir, "river.ovl.Polygon.shp")));
+
+            form.Check("checkBoxOverwriteFiles", true);
+            form.Convert(input, dir);
+            Assert.StartsWith("GEOGCS", File.ReadAllText(existing));
+        }
+
+        [Theory]
+        [InlineData("radioButtonNoCompression")]
+        [InlineData("radioButtonMaxCompression")]
+        public void ZipPutsEveryPartIntoOneZipAndDeletesTheLooseFiles(string compression)
+        {
+            string input = Overlay.River(Path.Combine(dir, "in"));
+            string output = Path.Combine(dir, "out");
+            form.Check("checkBoxZipResults", true);
+            form.Check(compression, true);
+            form.Convert(input, output);
+
+            Assert.Equal(new[] { Path.Combine(output, "river.ovl.zip") }, Directory.GetFiles(output));
+            using (ZipArchive zip = ZipFile.OpenRead(Path.Combine(output, "river.ovl.zip")))
+            {
+                var parts = zip.Entries.Where(entry => entry.Name.StartsWith("river")).ToList();
+                Assert.Equal(12, parts.Count);
+                Assert.Contains(parts, entry => entry.Name == "river.ovl.Point.dbf");
+                Assert.Equal(compression == "radioButtonNoCompression",
+                    parts.All(entry => entry.CompressedLength == entry.Length));
+            }
+        }
+
+        [Fact]
+        public void UnknownLayerAndBadSegmentSkipTheirFiles()
+        {
+            string unknown = Path.Combine(dir, "unknown.ovl"), bad = Path.Combine(dir, "bad.ovl");
+            Overlay.Write(unknown, ("Railroads", "", new[] { 1.0, 2.0 }, null));
+            Overlay.Write(bad, ("Rivers_and_Streams", "", new[] { 1.0, 2.0 }, null));
+            byte[] bytes = File.ReadAllBytes(bad);
+            // The segment's body offset (last uint of its 88-byte record) points past the end.
+            BitConverter.GetBytes(100000u).CopyTo(bytes, 44 + 84);
+            File.WriteAllBytes(bad, bytes);
+
+            string status = form.Convert(Path.Combine(dir, "*.ovl"), Path.Combine(dir, "out"));
+
+            Assert.Contains("Segment 'Railroads is not a known type. File skipped.", status);
+            Assert.Contains("Segment 0 in file is in error", status);
+            Assert.Empty(Directory.GetFiles(Path.Combine(dir, "out")));
+        }
+
+        [Fact]
+        public void SwitchingConvertModeClearsTheInputBox()
+        {
+            TextBox inputBox = form.Find<TextBox>("textBoxInputLoc");
+            inputBox.Text = "/some/where/*.ovl";
+            form.Check("radioButtonConvertFolder", true);
+            Assert.Equal("", inputBox.Text);
+            inputBox.Text = "/some/where";
+            form.Check("radioButtonConvertFiles", true);
+            Assert.Equal("", inputBox.Text);
+        }
+
+        [Fact]
+        public void ExitClosesTheForm()
+        {
+            form.Find<Button>("buttonExit").PerformClick();
+            Assert.True(form.IsDisposed);
+        }
+    }
+}
