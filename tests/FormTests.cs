@@ -21,24 +21,36 @@ namespace Tests
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
         }
 
-        static string Attribute(IntPtr dbf, int row, int field)
+        /// <summary>
+        /// Reads a whole shapefile: its shape type, each record's vertices (x, y, x, y ...) and each
+        /// record's attributes (null for a NULL cell).
+        /// </summary>
+        static (ShapeLib.ShapeType type, double[][] vertices, string[][] rows) Read(string path)
         {
-            return ShapeLib.DBFIsAttributeNULL(dbf, row, field) != 0 ? null : ShapeLib.DBFReadStringAttribute(dbf, row, field);
-        }
-
-        static double[] Vertices(IntPtr shp, int row)
-        {
-            IntPtr handle = ShapeLib.SHPReadObject(shp, row);
-            ShapeLib.SHPObject shape = new ShapeLib.SHPObject();
-            Marshal.PtrToStructure(handle, shape);
-            double[] xy = new double[2 * shape.nVertices];
-            for (int v = 0; v < shape.nVertices; v++)
+            IntPtr shp = ShapeLib.SHPOpen(path + ".shp", "rb"), dbf = ShapeLib.DBFOpen(path + ".dbf", "rb");
+            int count = 0;
+            ShapeLib.ShapeType type = ShapeLib.ShapeType.NullShape;
+            ShapeLib.SHPGetInfo(shp, ref count, ref type, new double[4], new double[4]);
+            double[][] vertices = new double[count][];
+            string[][] rows = new string[count][];
+            for (int row = 0; row < count; row++)
             {
-                xy[2 * v] = Marshal.PtrToStructure<double>(shape.padfX + 8 * v);
-                xy[2 * v + 1] = Marshal.PtrToStructure<double>(shape.padfY + 8 * v);
+                IntPtr handle = ShapeLib.SHPReadObject(shp, row);
+                ShapeLib.SHPObject shape = new ShapeLib.SHPObject();
+                Marshal.PtrToStructure(handle, shape);
+                vertices[row] = new double[2 * shape.nVertices];
+                for (int v = 0; v < shape.nVertices; v++)
+                {
+                    vertices[row][2 * v] = Marshal.PtrToStructure<double>(shape.padfX + 8 * v);
+                    vertices[row][2 * v + 1] = Marshal.PtrToStructure<double>(shape.padfY + 8 * v);
+                }
+                ShapeLib.SHPDestroyObject(handle);
+                rows[row] = Enumerable.Range(0, ShapeLib.DBFGetFieldCount(dbf)).Select(field =>
+                    ShapeLib.DBFIsAttributeNULL(dbf, row, field) != 0 ? null : ShapeLib.DBFReadStringAttribute(dbf, row, field)).ToArray();
             }
-            ShapeLib.SHPDestroyObject(handle);
-            return xy;
+            ShapeLib.SHPClose(shp);
+            ShapeLib.DBFClose(dbf);
+            return (type, vertices, rows);
         }
 
         [Fact]
@@ -53,37 +65,23 @@ namespace Tests
                 foreach (string ext in Form1.fileExt)
                     Assert.True(File.Exists(Path.Combine(output, "river.ovl." + key + "." + ext)), key + "." + ext);
 
-            IntPtr shp = ShapeLib.SHPOpen(Path.Combine(output, "river.ovl.Line.shp"), "rb");
-            IntPtr dbf = ShapeLib.DBFOpen(Path.Combine(output, "river.ovl.Line.dbf"), "rb");
-            int count = 0;
-            ShapeLib.ShapeType type = ShapeLib.ShapeType.NullShape;
-            ShapeLib.SHPGetInfo(shp, ref count, ref type, new double[4], new double[4]);
-            Assert.Equal(2, count);
-            Assert.Equal(ShapeLib.ShapeType.SHPT_ARC, type);
-            Assert.Equal(new[] { -97.5, 35.25, -97.0, 35.5 }, Vertices(shp, 0));
-            Assert.Equal(6, Vertices(shp, 1).Length);
-            Assert.Equal(new[] { "Rivers_and_Streams", "Red" }, new[] { Attribute(dbf, 0, 0), Attribute(dbf, 0, 1) });
-            Assert.Null(Attribute(dbf, 1, 1));
-            Assert.Equal(2, ShapeLib.DBFGetFieldCount(dbf));
-            ShapeLib.SHPClose(shp);
-            ShapeLib.DBFClose(dbf);
+            var line = Read(Path.Combine(output, "river.ovl.Line"));
+            Assert.Equal(ShapeLib.ShapeType.SHPT_ARC, line.type);
+            Assert.Equal(2, line.vertices.Length);
+            Assert.Equal(new[] { -97.5, 35.25, -97.0, 35.5 }, line.vertices[0]);
+            Assert.Equal(6, line.vertices[1].Length);
+            Assert.Equal(new[] { "Rivers_and_Streams", "Red" }, line.rows[0]);
+            Assert.Equal(new[] { "Rivers_and_Streams", null }, line.rows[1]);
 
-            shp = ShapeLib.SHPOpen(Path.Combine(output, "river.ovl.Polygon.shp"), "rb");
-            dbf = ShapeLib.DBFOpen(Path.Combine(output, "river.ovl.Polygon.dbf"), "rb");
-            Assert.Equal(new[] { -96.0, 36.0, -95.0, 36.0, -95.0, 37.0, -96.0, 36.0 }, Vertices(shp, 0));
-            Assert.Equal(new[] { "Basin_Polygons", "Keystone", "A", "B", "C", "D", "E", "F", "KEYO2" },
-                Enumerable.Range(0, 9).Select(field => Attribute(dbf, 0, field)));
-            ShapeLib.SHPClose(shp);
-            ShapeLib.DBFClose(dbf);
+            var polygon = Read(Path.Combine(output, "river.ovl.Polygon"));
+            Assert.Equal(new[] { -96.0, 36.0, -95.0, 36.0, -95.0, 37.0, -96.0, 36.0 }, polygon.vertices[0]);
+            Assert.Equal(new[] { "Basin_Polygons", "Keystone", "A", "B", "C", "D", "E", "F", "KEYO2" }, polygon.rows[0]);
 
-            shp = ShapeLib.SHPOpen(Path.Combine(output, "river.ovl.Point.shp"), "rb");
-            dbf = ShapeLib.DBFOpen(Path.Combine(output, "river.ovl.Point.dbf"), "rb");
-            Assert.Equal(new[] { -97.25, 35.75 }, Vertices(shp, 0));
-            Assert.Equal(new[] { -96.5, 36.25 }, Vertices(shp, 1));
-            Assert.Equal(new[] { "City_and_Town_Locales", "Tulsa" }, new[] { Attribute(dbf, 0, 0), Attribute(dbf, 0, 1) });
-            Assert.Null(Attribute(dbf, 1, 1));
-            ShapeLib.SHPClose(shp);
-            ShapeLib.DBFClose(dbf);
+            var point = Read(Path.Combine(output, "river.ovl.Point"));
+            Assert.Equal(new[] { -97.25, 35.75 }, point.vertices[0]);
+            Assert.Equal(new[] { -96.5, 36.25 }, point.vertices[1]);
+            Assert.Equal(new[] { "City_and_Town_Locales", "Tulsa" }, point.rows[0]);
+            Assert.Null(point.rows[1][1]);
         }
 
         [Theory]
