@@ -85,20 +85,22 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData(false, false, "river.ovl.Rivers_and_Streams")]
+        [InlineData(false, false, "river.ovl.Rivers_and_Streams", "river.ovl.Interstates")]
         [InlineData(true, true, "riveLine")]
-        [InlineData(false, true, "riveRIVR")]
-        public void CombineAndDos83NameTheShapefiles(bool combine, bool dos83, string expected)
+        [InlineData(false, true, "riveRIVR", "riveRD1")]
+        public void CombineAndDos83NameTheShapefiles(bool combine, bool dos83, params string[] expected)
         {
             string input = Path.Combine(dir, "river.ovl");
             Overlay.Write(input, ("Rivers_and_Streams", "", new[] { 1.0, 2.0, 3.0, 4.0 }, null),
-                ("Subbasin_Outlines", "", new[] { 1.0, 2.0, 3.0, 4.0 }, null));
+                ("Subbasin_Outlines", "", new[] { 1.0, 2.0, 3.0, 4.0 }, null),
+                ("Interstates", "", new[] { 1.0, 2.0, 3.0, 4.0 }, null));
             form.Check("checkBoxCombineFeatures", combine);
             form.Check("checkBoxUseDos83", dos83);
             form.Convert(input, dir);
 
-            Assert.True(File.Exists(Path.Combine(dir, expected + ".shp")), expected);
-            Assert.Equal(combine ? 1 : 2, Directory.GetFiles(dir, "*.shp").Length);
+            foreach (string name in expected)
+                Assert.True(File.Exists(Path.Combine(dir, name + ".shp")), name);
+            Assert.Equal(combine ? 1 : 3, Directory.GetFiles(dir, "*.shp").Length);
         }
 
         [Fact]

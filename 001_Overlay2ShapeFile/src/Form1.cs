@@ -498,10 +498,10 @@ namespace Overlay2ShapeFile
             if (this.checkBoxUseDos83.Checked)
             {
                 // The 8.3 base is the first four characters of the input name plus the first four
-                // of the key. For example, "rivers.ovl" with key "Poly" gives "rivePoly". Both
-                // strings need at least four characters or Substring throws. Input files that
+                // of the key. For example, "rivers.ovl" with key "Poly" gives "rivePoly". A shorter
+                // string is taken whole, so key "DCP" gives "riveDCP". Input files that
                 // share their first four characters map to the same base name.
-                pathName = Path.Combine(outputDir, filePart.Substring(0, 4)) + key.Substring(0, 4);
+                pathName = Path.Combine(outputDir, filePart.Substring(0, Math.Min(4, filePart.Length))) + key.Substring(0, Math.Min(4, key.Length));
             }
             else
             {
