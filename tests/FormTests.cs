@@ -82,6 +82,21 @@ namespace Tests
             Assert.Equal(new[] { -96.5, 36.25 }, point.vertices[1]);
             Assert.Equal(new[] { "City_and_Town_Locales", "Tulsa" }, point.rows[0]);
             Assert.Null(point.rows[1][1]);
+            Assert.EndsWith("UNIT[\"Degree\",0.0174532925199433]]", File.ReadAllText(Path.Combine(output, "river.ovl.Point.prj")).TrimEnd());
+        }
+
+        [Fact]
+        public void PolygonSegmentOfDataType3KeepsItsVertices()
+        {
+            string input = Path.Combine(dir, "lakes.ovl");
+            Overlay.Write(input, ("Reservoirs", "", new[] { 96.0, 36.0, 95.0, 36.0, 95.0, 37.0, 96.0, 36.0 }, null));
+            byte[] bytes = File.ReadAllBytes(input);
+            // The segment's data type follows its 24-byte alias.
+            BitConverter.GetBytes(3u).CopyTo(bytes, 44 + 24);
+            File.WriteAllBytes(input, bytes);
+            form.Convert(input, dir);
+
+            Assert.Equal(new[] { -96.0, 36.0, -95.0, 36.0, -95.0, 37.0, -96.0, 36.0 }, Read(Path.Combine(dir, "lakes.ovl.Polygon")).vertices[0]);
         }
 
         [Theory]
@@ -160,16 +175,16 @@ namespace Tests
         {
             string unknown = Path.Combine(dir, "unknown.ovl"), bad = Path.Combine(dir, "bad.ovl");
             Overlay.Write(unknown, ("Railroads", "", new[] { 1.0, 2.0 }, null));
-            Overlay.Write(bad, ("Rivers_and_Streams", "", new[] { 1.0, 2.0 }, null));
+            Overlay.Write(bad, ("Rivers_and_Streams", "", new[] { 1.0, 2.0 }, null), ("Rivers_and_Streams", "", new[] { 1.0, 2.0 }, null));
             byte[] bytes = File.ReadAllBytes(bad);
-            // The segment's body offset (last uint of its 88-byte record) points past the end.
-            BitConverter.GetBytes(100000u).CopyTo(bytes, 44 + 84);
+            // The second segment's body offset (last uint of its 88-byte record) points past the end.
+            BitConverter.GetBytes(100000u).CopyTo(bytes, 44 + 88 + 84);
             File.WriteAllBytes(bad, bytes);
 
             string status = form.Convert(Path.Combine(dir, "*.ovl"), Path.Combine(dir, "out"));
 
             Assert.Contains("Segment 'Railroads is not a known type. File skipped.", status);
-            Assert.Contains("Segment 0 in file is in error", status);
+            Assert.Contains("Segment 1 in file is in error", status);
             Assert.Empty(Directory.GetFiles(Path.Combine(dir, "out")));
         }
 

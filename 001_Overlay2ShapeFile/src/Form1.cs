@@ -313,6 +313,7 @@ namespace Overlay2ShapeFile
                         {
                             this.textBoxStatus.AppendText("Segment " + i + " in file is in error. Going to next file.\r\n");
                             error.Length = 0;
+                            segList = null;
                             break;
                         }
                         segList.Add(thisSeg);
@@ -329,7 +330,9 @@ namespace Overlay2ShapeFile
                     //actually process the segments, creating shape files as we go
                     string thisFile = Path.GetFileName(fileName);
                     // The file name keeps its extension, which the output base name then includes.
-                    ProcessFile(outputDir, thisFile, header, segList);
+                    // A segment in error leaves no list, so none of the file is written.
+                    if (segList != null)
+                        ProcessFile(outputDir, thisFile, header, segList);
 
                 }
                 catch (Exception ex)
@@ -591,7 +594,7 @@ namespace Overlay2ShapeFile
                                 // object written.
                                 IntPtr hShape = ShapeLib.SHPCreateObject(shapeType, shpObjNum, 0, null,
                                         null, 1, x, y, null, null);
-                                ShapeLib.SHPWriteObject(shpHandle, shpObjNum, hShape);
+                                ShapeLib.SHPWriteObject(shpHandle, -1, hShape);
                                 ShapeLib.SHPDestroyObject(hShape);
 
                                 //write corresponding attribute value
@@ -623,7 +626,7 @@ namespace Overlay2ShapeFile
                             // shape with Numpnt vertices.
                             IntPtr hShape = ShapeLib.SHPCreateObject(shapeType, shpObjNum, 0, null,
                                     null, (int)list[i].Numpnt, list[i].X, list[i].Y, null, null);
-                            ShapeLib.SHPWriteObject(shpHandle, shpObjNum, hShape);
+                            ShapeLib.SHPWriteObject(shpHandle, -1, hShape);
                             ShapeLib.SHPDestroyObject(hShape);
                             //write corresponding attribute value
                             ShapeLib.DBFWriteStringAttribute(dbfHandle, shpObjNum, SEGMENTTYPECOLUMNORDINAL, list[i].Alias);
@@ -692,6 +695,6 @@ namespace Overlay2ShapeFile
         }
 
         private String m_prjOutFile =
-            "GEOGCS[\"GCS_North_American_1983\",DATUM[\"D_North_American_1983\",SPHEROID[\"GRS_1980\",6378137.0,298.257222101]],PRIMEM[\"Greenwich\",0.0],UNIT[\"Degree\",0.0174532925199433]]\"";
+            "GEOGCS[\"GCS_North_American_1983\",DATUM[\"D_North_American_1983\",SPHEROID[\"GRS_1980\",6378137.0,298.257222101]],PRIMEM[\"Greenwich\",0.0],UNIT[\"Degree\",0.0174532925199433]]";
     }
 }

@@ -241,9 +241,9 @@ namespace Overlay2ShapeFile
                 if (m_dataType == 2)
                     l = new string[m_numPnts];
 
-                // Only point and line types have points read. For any other type X and Y stay
+                // Point, line and polygon types have points read. For any other type X and Y stay
                 // zero-filled arrays of m_numPnts entries and Label stays null.
-                if (m_dataType == 1 || m_dataType == 2)
+                if (m_dataType == 1 || m_dataType == 2 || m_dataType == 3)
                 {
                     for (int j = 0; j < m_numPnts; ++j)
                     {

@@ -67,19 +67,8 @@ namespace MapTools
             int[] panPartStart, int[] panPartType, int nVertices,
             double[] adfX, double[] adfY, double[] adfZ, double[] adfM);
 
-        [DllImport(LIB, EntryPoint = "SHPWriteObject")]
-        static extern int SHPWriteObjectNative(IntPtr hSHP, int iShape, IntPtr psObject);
-
-        /// <summary>
-        /// An id at or past the record count appends (-1 to shapelib, which asserts on such an id).
-        /// </summary>
-        public static int SHPWriteObject(IntPtr hSHP, int iShape, IntPtr psObject)
-        {
-            int nEntities = 0;
-            ShapeType shpType = ShapeType.NullShape;
-            SHPGetInfo(hSHP, ref nEntities, ref shpType, null, null);
-            return SHPWriteObjectNative(hSHP, iShape >= nEntities ? -1 : iShape, psObject);
-        }
+        [DllImport(LIB)]
+        public static extern int SHPWriteObject(IntPtr hSHP, int iShape, IntPtr psObject);
 
         [DllImport(LIB)]
         public static extern IntPtr SHPReadObject(IntPtr hSHP, int iShape);
