@@ -27,7 +27,7 @@ namespace Overlay2ShapeFile
 
         double[] x;
         double[] y;
-        string[] l;
+        string[] label;
 
         #endregion
 
@@ -125,8 +125,8 @@ namespace Overlay2ShapeFile
         }
         public string[] Label
         {
-            get { return l; }
-            set { l = value; }
+            get { return label; }
+            set { label = value; }
         }
 
         #endregion
@@ -145,8 +145,7 @@ namespace Overlay2ShapeFile
             {
                 // The alias field is a fixed 24-byte block, null-terminated if shorter, so the
                 // header reader always advances 24 bytes whatever the alias length.
-                Byte[] arrByte = new Byte[24];
-                arrByte = readerHead.ReadBytes(24);
+                Byte[] arrByte = readerHead.ReadBytes(24);
 
                 StringBuilder sb = new StringBuilder();
                 int i = 0;
@@ -209,16 +208,16 @@ namespace Overlay2ShapeFile
                         sb.Append(Convert.ToChar(arrByte[i]));
                     string DSSPathStr = sb.ToString();
 
-                    int cB = DSSPathStr.LastIndexOf('/');
+                    int lastSlash = DSSPathStr.LastIndexOf('/');
 
                     // The DSS path keeps everything up to and including its last '/'. With no '/',
                     // or one only at index 0, no path is set.
-                    if (cB > 0)
-                        m_dssPath = DSSPathStr.Substring(0, cB + 1).Trim();
+                    if (lastSlash > 0)
+                        m_dssPath = DSSPathStr.Substring(0, lastSlash + 1).Trim();
 
-                    // When cB is -1 the search starts at index 0, so a SHEFID tag is still found
-                    // in a string with no slashes.
-                    int iIndex = DSSPathStr.IndexOf(":SHEFID:", cB + 1, StringComparison.InvariantCultureIgnoreCase);
+                    // When lastSlash is -1 the search starts at index 0, so a SHEFID tag is still
+                    // found in a string with no slashes.
+                    int iIndex = DSSPathStr.IndexOf(":SHEFID:", lastSlash + 1, StringComparison.InvariantCultureIgnoreCase);
                     if (iIndex >= 0)
                     {
                         // Step past the eight characters of ":SHEFID:" so only the identifier
@@ -230,16 +229,15 @@ namespace Overlay2ShapeFile
 
                 //Read through all the points
 
-                arrByte = new Byte[24];
-
-                // Named here because the name area read above moved the stream away from the body.
+                // Positioned here because the name area read above moved the stream away from the
+                // body.
                 readerBody.BaseStream.Position = m_segBodyOffset;
 
                 x = new double[m_numPnts];
                 y = new double[m_numPnts];
 
                 if (m_dataType == 2)
-                    l = new string[m_numPnts];
+                    label = new string[m_numPnts];
 
                 // Point, line and polygon types have points read. For any other type X and Y stay
                 // zero-filled arrays of m_numPnts entries and Label stays null.
@@ -257,7 +255,7 @@ namespace Overlay2ShapeFile
                             for (i = 0; (i < arrByte.Length) && (arrByte[i] != 0); ++i)
                                 sb.Append(Convert.ToChar(arrByte[i]));
 
-                            l[j] = sb.ToString().Trim();
+                            label[j] = sb.ToString().Trim();
                         }
                     }
                 }
