@@ -20,7 +20,7 @@ namespace Overlay2ShapeFile
 
         #region members
 
-        uint m_checksum;
+        uint m_signature;
         uint m_offsetToFirstSeg;
         double[] m_fileMinMax = new double[4];
         uint m_numSegments;
@@ -29,10 +29,10 @@ namespace Overlay2ShapeFile
 
         #region public properties
 
-        public uint Checksum
+        public uint Signature
         {
-            get { return m_checksum; }
-            set { m_checksum = value; }
+            get { return m_signature; }
+            set { m_signature = value; }
         }
 
         public uint OffsetToFirstSeg
@@ -56,7 +56,7 @@ namespace Overlay2ShapeFile
         #endregion
 
         /// <summary>
-        /// Read all header data: checksum, offset to first seg, file min/max and
+        /// Read all header data: signature, offset to first seg, file min/max and
         /// number of segments
         /// </summary>
         /// <param name="reader">file reader, positioned at start of file</param>
@@ -66,12 +66,12 @@ namespace Overlay2ShapeFile
 
             try
             {
-                m_checksum = reader.ReadUInt32();
+                m_signature = reader.ReadUInt32();
 
                 // On a signature mismatch nothing more is read, so the remaining header fields
                 // keep their previous values.
-                if ((m_checksum != OVERLAY_SIGNATURE_CHARACTER) &&
-                    (m_checksum != OVERLAY_SIGNATURE_CHARACTER_BIG))
+                if ((m_signature != OVERLAY_SIGNATURE_CHARACTER) &&
+                    (m_signature != OVERLAY_SIGNATURE_CHARACTER_BIG))
                 {
                     sbError.Append("not a valid overlay file.");
                     bSuccess = false;
