@@ -52,14 +52,14 @@ namespace Shapefile2Stdout
 
             for (int i = 0; i < fieldCount; i++)
             {
-                StringBuilder x = new StringBuilder();
+                StringBuilder fieldName = new StringBuilder();
                 Int32 fw = 0, fdc = 0;
-                // The name is written into x by the native call. The width and decimal count come
-                // back through the ref arguments and are kept alongside the name at the same
+                // The name is written into fieldName by the native call. The width and decimal count
+                // come back through the ref arguments and are kept alongside the name at the same
                 // index.
-                MapTools.ShapeLib.DBFFieldType dft = MapTools.ShapeLib.DBFGetFieldInfo(dbfHandle, i,x, ref fw, ref fdc);
+                MapTools.ShapeLib.DBFFieldType dft = MapTools.ShapeLib.DBFGetFieldInfo(dbfHandle, i,fieldName, ref fw, ref fdc);
                 fieldTypes.Add(dft);
-                fieldNames.Add(x.ToString());
+                fieldNames.Add(fieldName.ToString());
                 fieldWidths.Add(fw);
                 fieldDecimalCount.Add(fdc);
 
